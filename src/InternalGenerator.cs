@@ -146,7 +146,7 @@ namespace ValraLin.NetCore
         {
             return language == Language.Netherlands ? "Nederland" :
                 language == Language.Belgium ? "België" :
-                language == Language.UnitedStates ? "United Stated of America" : "Niemandsland";
+                language == Language.UnitedStates ? "United States of America" : "Niemandsland";
         }
 
         #endregion
@@ -254,9 +254,9 @@ namespace ValraLin.NetCore
                     // A leading zero followed by nine digits, the first of them nonzero, makes the
                     // ten-digit account part of the IBAN.
                     var accountnumber = "0" + Generator.Numbers(9, false);
-                    // The two check digits are computed from the language name, the bank code and
+                    // The two check digits are computed from the country code, the bank code and
                     // the account number together.
-                    var iban = General.ControleGetalIban(language.ToString(), bankcode, accountnumber);
+                    var iban = General.ControleGetalIban("NL", bankcode, accountnumber);
                     return "NL" + iban + bankcode + accountnumber;
                 }
                 case Language.Belgium:
@@ -343,8 +343,7 @@ namespace ValraLin.NetCore
             // beyond four, and Take trims the list for shorter lengths.
             for (var i = 5; i <= length; i++)
             {
-                // Next(Length - 1) never picks the last word in the list.
-                llist.Add(ipsum[Rnd.Next(ipsum.Length - 1)]);
+                llist.Add(ipsum[Rnd.Next(ipsum.Length)]);
             }
             return String.Join(" ", llist.Take(length)) + ".";
         }

@@ -276,21 +276,12 @@ namespace ValraLin.NetCore.Internal
         {
             var l1 = iban_lettersnaarnummers(bankcode);
             var l2 = iban_lettersnaarnummers(landcode);
-            
-            // double keeps only about 15–17 significant digits, so the long number loses precision
-            // here and the remainder is an approximation.
-            double getal = double.Parse(l1 + rekeningnummer + l2 + "00") / 97;
-            if (getal > 1)
-            {
-                var whole = Math.Truncate(getal);
-                getal = getal - whole;
-            }
 
-            double r = Math.Round(getal * 97);
-            // A result below 10 comes back as one digit, with no leading zero.
+            // decimal holds the whole number exactly, so the remainder is exact.
+            decimal r = decimal.Parse(l1 + rekeningnummer + l2 + "00") % 97;
             int result = 98 - (int)r;
 
-            return (result).ToString();
+            return (result).ToString("00");
         }
 
         static string iban_lettersnaarnummers(string value)

@@ -63,14 +63,14 @@ namespace ValraLin.NetCore.Internal
 
         public CreditCard GetCreditCard()
         {
-            // The upper bound passed is Count - 1, so whether the last element can be chosen
-            // depends on GenNext's bound; an empty list fails here.
-            return CreditCards[InternalGenerator.GenNext(CreditCards.Count - 1)];
+            // GenNext's bound is exclusive, so Count lets every card be chosen; an empty list fails
+            // here.
+            return CreditCards[InternalGenerator.GenNext(CreditCards.Count)];
         }
 
         public MacVendor GetMacVendor()
         {
-            return MacVendors[InternalGenerator.GenNext(MacVendors.Count - 1)];
+            return MacVendors[InternalGenerator.GenNext(MacVendors.Count)];
         }
 
         public List<MacVendor> GetMacVendors(string filter)

@@ -70,17 +70,17 @@ namespace ValraLin.NetCore.Internal
 
         public FirstName GetFirstName()
         {
-            return FirstNames[InternalGenerator.GenNext(FirstNames.Count - 1)];
+            return FirstNames[InternalGenerator.GenNext(FirstNames.Count)];
         }
 
         public LastName GetLastName()
         {
-            return LastNames[InternalGenerator.GenNext(LastNames.Count - 1)];
+            return LastNames[InternalGenerator.GenNext(LastNames.Count)];
         }
 
         public ZipCode GetZipCode()
         {
-            return ZipCodes[InternalGenerator.GenNext(ZipCodes.Count - 1)];
+            return ZipCodes[InternalGenerator.GenNext(ZipCodes.Count)];
         }
 
         public Bank GetBank()
@@ -92,22 +92,22 @@ namespace ValraLin.NetCore.Internal
 
         public string GetEmailProvider()
         {
-            return EmailProviders[InternalGenerator.GenNext(EmailProviders.Count - 1)];
+            return EmailProviders[InternalGenerator.GenNext(EmailProviders.Count)];
         }
 
         public string GetThing()
         {
-            return Things[InternalGenerator.GenNext(Things.Count - 1)];
+            return Things[InternalGenerator.GenNext(Things.Count)];
         }
 
         public string GetColor()
         {
-            return Colors[InternalGenerator.GenNext(Colors.Count - 1)];
+            return Colors[InternalGenerator.GenNext(Colors.Count)];
         }
 
         public string GetStreetExtension()
         {
-            return StreetExtensions[InternalGenerator.GenNext(StreetExtensions.Count - 1)];
+            return StreetExtensions[InternalGenerator.GenNext(StreetExtensions.Count)];
         }
 
         /// <summary>

@@ -29,21 +29,22 @@ namespace ValraLin.NetCore.Models
 
         internal static Address Generate(Repository repo)
         {
-            // The zip code record comes from the repository and is changed in place.
+            // The zip code record comes from the repository and is left as loaded.
             var zipcode = repo.GetZipCode();
+            var number = zipcode.Number;
 
             // create NL zipcode number ####-LL
             if (repo.Language == Enums.Language.Netherlands)
             {
                 // Dutch postcodes get a space and two letters appended to the numeric part.
-                zipcode.Number = zipcode.Number + " " + Generator.ZipCodeExt();
+                number = zipcode.Number + " " + Generator.ZipCodeExt();
             }
             return new Address
             {
                 Street = repo.GetStreetName(),
                 Housenumber = Generator.Number(1, 60),
                 Housenumberextension = Generator.HousenumberExt(),
-                ZipCode = zipcode.Number,
+                ZipCode = number,
                 City = zipcode.City,
                 Country = repo.GetCountry()
             };

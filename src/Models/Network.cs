@@ -38,7 +38,7 @@ namespace ValraLin.NetCore.Models
                 Ip4 = Generator.IpAddressV4(),
                 Ip6 = Generator.IpAddressV6(),
                 Mac = Generator.Mac(),
-                Machine = repo.GetMachineName() + "." + repo.GetDomain(),
+                Machine = repo.GetMachineName() + "." + domain,
                 Domain = domain
             };
         }
