@@ -20,8 +20,11 @@ namespace ValraLin.NetCore.Tests
             var belgianCities = Resources.List("ZipCodes", Language.Belgium).Select(r => ZipCode.FromResource(r).City);
             var belgianProviders = Resources.List("EmailProviders", Language.Belgium);
 
-            Assert.All(belgian.Persons(20), p => Assert.Contains(p.LastName, dutchLastNames));
-            Assert.All(belgian.Persons(20), p => Assert.Contains(p.Email.Split('@')[1], belgianProviders));
+            Assert.All(belgian.Persons(20), p =>
+            {
+                Assert.Contains(p.LastName, dutchLastNames);
+                Assert.Contains(p.Email.Split('@')[1], belgianProviders);
+            });
             Assert.All(belgian.Addresses(20), a => Assert.Contains(a.City, belgianCities));
         }
 
