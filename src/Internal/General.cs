@@ -310,6 +310,8 @@ namespace ValraLin.NetCore.Internal
 
             // Remove any whitespaces
             iban = iban.Replace(" ", string.Empty);
+            if (iban.Length < 4)
+                return false;
 
             // Move the first four chars to the end of the string
             string swapped = iban.Substring(4, iban.Length - 4) + iban.Substring(0, 4);

@@ -35,6 +35,7 @@ namespace ValraLin.NetCore.Tests
             Assert.True(General.ValidateIban("nl91 abna 0417 1643 00"));
             Assert.False(General.ValidateIban("NL91ABNA0417164301"));
             Assert.False(General.ValidateIban(null));
+            Assert.False(General.ValidateIban("NL9"));
         }
 
         [Fact]
