@@ -336,16 +336,16 @@ namespace ValraLin.NetCore
             {
                 return string.Empty;
             }
-            var llist = new List<string> { "Lorem", "ipsum", "dolor", "sit", "amet" };
+            var words = new List<string> { "Lorem", "ipsum", "dolor", "sit", "amet" };
             var ipsum = Library.Instance.LorumIpsum;
 
             // The first five words are fixed; one more random word is added for every position
             // beyond four, and Take trims the list for shorter lengths.
             for (var i = 5; i <= length; i++)
             {
-                llist.Add(ipsum[Rnd.Next(ipsum.Length)]);
+                words.Add(ipsum[Rnd.Next(ipsum.Length)]);
             }
-            return String.Join(" ", llist.Take(length)) + ".";
+            return String.Join(" ", words.Take(length)) + ".";
         }
 
         #region Credit Card methods

@@ -22,15 +22,15 @@ namespace ValraLin.NetCore.Internal
         /// </summary>
         internal static string ControleIsbn13(string isbn)
         {
-            string mm = isbn.Replace("-", "");
-            if (mm.Length != 12) return "E";
+            string digits = isbn.Replace("-", "");
+            if (digits.Length != 12) return "E";
 
             var uneven = 0;
             var even = 0;
 
             // Digits alternate weight 1 and 3, starting with weight 1 on the first digit.
             var switchit = true;
-            foreach (var cn in mm)
+            foreach (var cn in digits)
             {
                 var n = int.Parse(cn.ToString());
                 if (switchit)
@@ -274,11 +274,11 @@ namespace ValraLin.NetCore.Internal
         /// </summary>
         public static string ControleGetalIban(string landcode, string bankcode, string rekeningnummer)
         {
-            var l1 = iban_lettersnaarnummers(bankcode);
-            var l2 = iban_lettersnaarnummers(landcode);
+            var bankDigits = iban_lettersnaarnummers(bankcode);
+            var countryDigits = iban_lettersnaarnummers(landcode);
 
             // decimal holds the whole number exactly, so the remainder is exact.
-            decimal r = decimal.Parse(l1 + rekeningnummer + l2 + "00") % 97;
+            decimal r = decimal.Parse(bankDigits + rekeningnummer + countryDigits + "00") % 97;
             int result = 98 - (int)r;
 
             return (result).ToString("00");

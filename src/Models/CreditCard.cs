@@ -43,11 +43,11 @@ namespace ValraLin.NetCore.Models
 
         internal static CreditCard Generate()
         {
-            var getFirstCardPrefix = Library.Instance.GetCreditCard();
+            var card = Library.Instance.GetCreditCard();
             return new CreditCard
             {
-                Name = getFirstCardPrefix.Name,
-                Number = InternalGenerator.CreditCardCreate(getFirstCardPrefix.Prefix),
+                Name = card.Name,
+                Number = InternalGenerator.CreditCardCreate(card.Prefix),
                 ExpirationDate = Generator.Date(DateTime.Now.AddMonths(3), DateTime.Now.AddMonths(40)),
                 Pincode = Generator.Number(1000, 9999)
             };

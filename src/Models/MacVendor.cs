@@ -43,11 +43,11 @@ namespace ValraLin.NetCore.Models
 
         internal static MacVendor Generate()
         {
-            var getMacVendor = Library.Instance.GetMacVendor();
+            var vendor = Library.Instance.GetMacVendor();
             return new MacVendor
             {
-                Name = getMacVendor.Name,
-                Prefix = getMacVendor.Prefix
+                Name = vendor.Name,
+                Prefix = vendor.Prefix
             };
         }
 
