@@ -103,8 +103,7 @@ namespace ValraLin.NetCore
         {
             // Adds 0 to 1438 minutes to midnight, so the result is never 23:59 and its date part
             // is DateTime.MinValue.
-            var dt = DateTime.MinValue;
-            return dt.AddMinutes(InternalGenerator.GenNext(1439));
+            return DateTime.MinValue.AddMinutes(InternalGenerator.GenNext(1439));
         }
 
         public static int Number(int maxValue)

@@ -75,8 +75,7 @@ namespace ValraLin.NetCore
                 nonalphalength = length;
             }
 
-            var sb = RandomText(c_Aplha, length - nonalphalength, false) + RandomText(c_NonAplha, nonalphalength, false);
-            return General.Scramble(sb);
+            return General.Scramble(RandomText(c_Aplha, length - nonalphalength, false) + RandomText(c_NonAplha, nonalphalength, false));
         }
 
         #endregion
@@ -378,7 +377,7 @@ namespace ValraLin.NetCore
             }
             // Rounds the sum up to the next multiple of ten; for a sum of 67 that is 70 minus 67,
             // giving 3. A sum of 60 gives 10 modulo 10, which is 0.
-            var checksum = (Convert.ToInt32((Math.Floor((decimal) sum/10) + 1)*10 - sum))%10;
+            var checksum = ((sum/10 + 1)*10 - sum)%10;
             // check of ccn is valid, add checksum to end
             cardnumber += checksum;
             // Format 4 groups of 4 digits

@@ -98,10 +98,9 @@ namespace ValraLin.NetCore.Internal
             if (length < 0)
                 throw new ArgumentException("Length cannot be zero");
 
-            var contents = obj;
             if (length == 0) return "";
-            var len = contents.Length;
-            return (length < len) ? contents.Substring(len - length, length) : contents;
+            var len = obj.Length;
+            return (length < len) ? obj.Substring(len - length, length) : obj;
         }
 
         internal static string OnlyAz(string value)
@@ -279,9 +278,7 @@ namespace ValraLin.NetCore.Internal
 
             // decimal holds the whole number exactly, so the remainder is exact.
             decimal r = decimal.Parse(bankDigits + rekeningnummer + countryDigits + "00") % 97;
-            int result = 98 - (int)r;
-
-            return (result).ToString("00");
+            return (98 - (int)r).ToString("00");
         }
 
         static string iban_lettersnaarnummers(string value)

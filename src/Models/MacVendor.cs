@@ -19,10 +19,9 @@ namespace ValraLin.NetCore.Models
             // The vendor prefix is padded with random hex digits and cut to exactly 12 characters,
             // giving six octets.
             var rndmac = (Prefix.Replace(":", "") + Generator.HexNumber(12)).Substring(0, 12).ToUpper();
-            var sb = string.Join(":",
+            return string.Join(":",
                 Enumerable.Range(0, rndmac.Length/2)
                     .Select(i => rndmac.Substring(i*2, 2)));
-            return sb;
         }
 
         #endregion
