@@ -42,22 +42,22 @@ namespace ValraLin.NetCore.Internal
         private void Fill()
         {
             // Belgium reads the Netherlands name files, as no Belgian set is used.
-            foreach (var s in Resources.Enumerable($"FirstNames",Language == Language.Belgium ? Language.Netherlands : Language))
+            foreach (var s in Resources.Enumerable("FirstNames",Language == Language.Belgium ? Language.Netherlands : Language))
             {
                 FirstNames.Add(FirstName.FromResource(s));
             }
 
-            foreach (var s in Resources.Enumerable($"LastNames", Language == Language.Belgium ? Language.Netherlands : Language))
+            foreach (var s in Resources.Enumerable("LastNames", Language == Language.Belgium ? Language.Netherlands : Language))
             {
                 LastNames.Add(LastName.FromResource(s));
             }
 
-            foreach (var s in Resources.Enumerable($"ZipCodes", Language))
+            foreach (var s in Resources.Enumerable("ZipCodes", Language))
             {
                 ZipCodes.Add(ZipCode.FromResource(s));
             }
 
-            foreach (var s in Resources.Enumerable($"Banks", Language))
+            foreach (var s in Resources.Enumerable("Banks", Language))
             {
                 Banks.Add(Bank.FromResource(s));
             }
